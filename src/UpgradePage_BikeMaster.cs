@@ -130,7 +130,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 		LevelsManager.levelToLoad = LevelSelection_BikeMaster.SelectedLevel - 1;
 		Debug.Log("LLMenu" + LevelsManager.levelToLoad);
 		loading.LoadTheLevel("loadingpage");
-		NewLoading.LoadTheLevel("InGameNew");
+		loading.LoadTheLevel("InGameNew");
 	}
 
 	public void moveCamTo(int i)
