@@ -9,7 +9,7 @@ public class LevelSObject : MonoBehaviour
 	Vector3 orgPos;
 	public LevelButtonsCreator_BM levelsBtnCreatorRef;
 	bool canCheck;
-	Color col1,col2;
+	public Color col1,col2;
 	public int isLock;
 
 	void Start ()
@@ -29,7 +29,7 @@ public class LevelSObject : MonoBehaviour
 		canCheck = true;
 	}
 
-	void LateUpdateA ()
+	void LateUpdate ()
 	{
 		if(!canCheck)
 			return;

@@ -59,7 +59,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public void UpgradePlaybtn()
 	{
-		// isItemLocked may itself buy the item or open the store, so checking it has side effects.
+		// isItemLocked may show the buy alert or open the store, so checking it has side effects.
 		if (this.isItemLocked())
 		{
 			this.BuyItemYes();
@@ -97,7 +97,6 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		this.scroll.value = 0f;
 		this.resetTypeBtnsState();
-		// Lock status is always reloaded from the bikes key, whatever category was chosen.
 		this.getLocksStatus();
 	}
 
@@ -140,9 +139,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (this.currentSelection == this.selections[1])
 		{
-			// Jersey and pants menus are fixed at item 1 here, whatever numb is; helmet and pack
-			// follow numb.
-			this.bikeUpgradeRef.current_jacketMenu = 1;
+			this.bikeUpgradeRef.current_jacketMenu = numb;
 		}
 		else if (this.currentSelection == this.selections[2])
 		{
@@ -150,7 +147,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (this.currentSelection == this.selections[3])
 		{
-			this.bikeUpgradeRef.current_pantMenu = 1;
+			this.bikeUpgradeRef.current_pantMenu = numb;
 		}
 		else if (this.currentSelection == this.selections[4])
 		{
@@ -245,15 +242,15 @@ public class UpgradeController_BM : MonoBehaviour
 	{
 		Debug.Log("currentItemSelectedIndex:=" + UpgradeController_BM.currentItemSelectedIndex);
 		bool result = true;
-		// Items 0 and 1 never count as locked. An affordable locked item is bought on the spot and
-		// false is still not returned, so the caller treats it as locked this time.
+		// Items 0 and 1 never count as locked. An affordable locked item shows the buy alert and
+		// still counts as locked.
 		if (UpgradeController_BM.currentItemSelectedIndex == 0 || UpgradeController_BM.currentItemSelectedIndex == 1 || UpgradeController_BM.itemsLocksStatus[UpgradeController_BM.currentItemSelectedIndex - 1] == 0)
 		{
 			result = false;
 		}
 		else if (this.priceDetailsList[this.currentCategoryIndex].price[UpgradeController_BM.currentItemSelectedIndex - 1] <= StoreManager.totalCoins)
 		{
-			this.BuyItemYes();
+			this.showBuyAlert();
 		}
 		else
 		{
@@ -308,7 +305,7 @@ public class UpgradeController_BM : MonoBehaviour
 	private void getLocksStatus()
 	{
 		// Reads 10 entries with default 1, so unseen items start locked.
-		UpgradeController_BM.itemsLocksStatus = PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10);
+		UpgradeController_BM.itemsLocksStatus = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
 	}
 
 	private string getCurrentCategoryKey()
@@ -449,12 +446,11 @@ public class UpgradeController_BM : MonoBehaviour
 
 	private void CheckPNBtnsStatus()
 	{
-		// Clamped to 1..typeButtons.Length. Next is hidden from Length-1 onward, so the last item
-		// is only reachable through its type button.
+		// Clamped to 1..typeButtons.Length. Next is hidden on the last item and Prev on the first.
 		this.currentItem = Mathf.Clamp(this.currentItem, 1, this.typeButtons.Length);
 		this.nxtBtn.SetActive(true);
 		this.PrevBtn.SetActive(true);
-		if (this.currentItem >= this.typeButtons.Length - 1)
+		if (this.currentItem >= this.typeButtons.Length)
 		{
 			this.nxtBtn.SetActive(false);
 		}

@@ -112,8 +112,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
 	public void GotoLevel(GameObject Go = null)
 	{
-		// In single player a locked item halts here; isItemLocked may buy it or open the store
-		// first.
+		// In single player a locked item halts here; isItemLocked shows the buy alert or opens the
+		// store first.
 		if (!Menu_BikeMaster.IsMultiPlayer && this.upgradeCtrScriptRef.isItemLocked())
 		{
 			return;
