@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -142,26 +143,23 @@ namespace UnityEngine
 			{
 				return;
 			}
-			foreach (GameObject go in GameObject.all.ToArray())
+			foreach (MonoBehaviour behaviour in Engine.Behaviours())
 			{
-				foreach (MonoBehaviour behaviour in go.components.FindAll(c => c is MonoBehaviour))
+				if (!behaviour.gameObject.activeInHierarchy)
 				{
-					if (!go.activeInHierarchy)
+					behaviour.enabledNow = false;
+				}
+				else if (!behaviour.enabledNow)
+				{
+					behaviour.enabledNow = true;
+					if (!behaviour.awoken)
 					{
-						behaviour.enabledNow = false;
+						behaviour.awoken = true;
+						behaviour.Call("Awake");
 					}
-					else if (!behaviour.enabledNow)
+					if (behaviour.enabledNow)
 					{
-						behaviour.enabledNow = true;
-						if (!behaviour.awoken)
-						{
-							behaviour.awoken = true;
-							behaviour.Call("Awake");
-						}
-						if (behaviour.enabledNow)
-						{
-							behaviour.Call("OnEnable");
-						}
+						behaviour.Call("OnEnable");
 					}
 				}
 			}
@@ -190,13 +188,10 @@ namespace UnityEngine
 				}
 				load.progress = Mathf.Min(load.progress + 0.25f, 1f);
 			}
-			foreach (GameObject go in GameObject.all.ToArray())
+			foreach (MonoBehaviour behaviour in Engine.Behaviours().FindAll(b => b.enabledNow && !b.started))
 			{
-				foreach (MonoBehaviour behaviour in go.components.FindAll(c => c is MonoBehaviour && ((MonoBehaviour)c).enabledNow && !((MonoBehaviour)c).started))
-				{
-					behaviour.started = true;
-					behaviour.Call("Start");
-				}
+				behaviour.started = true;
+				behaviour.Call("Start");
 			}
 			Engine.ForEach("Update");
 			foreach (var due in Engine.invokes.FindAll(i => i.time <= Time.time + 0.001f))
@@ -214,16 +209,23 @@ namespace UnityEngine
 
 		private static void ForEach(string methodName)
 		{
-			foreach (GameObject go in GameObject.all.ToArray())
+			foreach (MonoBehaviour behaviour in Engine.Behaviours().FindAll(b => b.started))
 			{
-				foreach (MonoBehaviour behaviour in go.components.FindAll(c => c is MonoBehaviour && ((MonoBehaviour)c).started))
+				if (behaviour.enabledNow)
 				{
-					if (behaviour.enabledNow)
-					{
-						behaviour.Call(methodName);
-					}
+					behaviour.Call(methodName);
 				}
 			}
+		}
+
+		private static List<MonoBehaviour> Behaviours()
+		{
+			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+			foreach (GameObject go in GameObject.all.ToArray())
+			{
+				behaviours.AddRange(go.components.OfType<MonoBehaviour>());
+			}
+			return behaviours;
 		}
 
 		internal static List<(MonoBehaviour owner, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();

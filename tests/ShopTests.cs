@@ -44,7 +44,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void PlayButtonBuysAnAffordableJerseyOnceAndItIsWorn()
+	public void PlayButtonBuysAJerseyOnceItIsWornAndStaysBoughtInItsOwnCategory()
 	{
 		Scene scene = ShopTests.OpenShop(1000);
 		scene.shop.SelectCategory("Jersey");
@@ -53,16 +53,6 @@ public class ShopTests
 		Assert.Equal(600, StoreManager.GetCoins());
 		Assert.Equal(3, BikeUpgrade.current_jacket);
 		Assert.True(scene.model.jackets[2].activeSelf);
-		Assert.Equal("Available", scene.shop.itemPriceTxt2.text);
-	}
-
-	[Fact]
-	public void BoughtItemStaysBoughtAndEachCategoryKeepsItsOwnLocks()
-	{
-		Scene scene = ShopTests.OpenShop(500);
-		scene.shop.SelectCategory("Jersey");
-		scene.shop.chooseItem(3);
-		scene.shop.BuyItemYes();
 		scene.shop.SelectCategory("Bike");
 		Assert.Equal(1, UpgradeController_BM.itemsLocksStatus[2]);
 		scene.shop.SelectCategory("Jersey");
