@@ -62,7 +62,11 @@ public class UpgradeController_BM : MonoBehaviour
 		// isItemLocked may show the buy alert or open the store, so checking it has side effects.
 		if (this.isItemLocked())
 		{
-			this.BuyItemYes();
+			// The buy alert means the coins suffice; otherwise the store has already been opened.
+			if (this.BuyAlert.activeSelf)
+			{
+				this.BuyItemYes();
+			}
 		}
 		else
 		{
@@ -277,12 +281,10 @@ public class UpgradeController_BM : MonoBehaviour
 		if (this.priceDetailsList[this.currentCategoryIndex].price[UpgradeController_BM.currentItemSelectedIndex - 1] <= StoreManager.GetCoins())
 		{
 			StoreManager.DeductCoins(this.priceDetailsList[this.currentCategoryIndex].price[UpgradeController_BM.currentItemSelectedIndex - 1]);
-			// This read result is not used; the array written back is the in-memory
-			// itemsLocksStatus.
-			int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
+			// The current category's saved locks are read again, the item is unlocked in them and
+			// they are stored back under the same key.
+			UpgradeController_BM.itemsLocksStatus = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
 			UpgradeController_BM.itemsLocksStatus[UpgradeController_BM.currentItemSelectedIndex - 1] = 0;
-			// Saves the shared lock array under the current category's key, so whatever was loaded
-			// last is what gets stored there.
 			PlayerPrefManager.setIntArrayVal(this.getCurrentCategoryKey(), UpgradeController_BM.itemsLocksStatus);
 			this.checkLokStatsAndShowPrices(UpgradeController_BM.currentItemSelectedIndex);
 			CoinsStatus.obj.updateCoins();
@@ -493,7 +495,7 @@ public class UpgradeController_BM : MonoBehaviour
 		"Pack"
 	};
 
-	private string currentSelection = "Pack";
+	private string currentSelection = "Bike";
 
 	public GameObject Specifications;
 

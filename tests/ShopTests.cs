@@ -16,13 +16,16 @@ public class ShopTests
 	[Fact]
 	public void FirstStartSeedsAndShowsTheBikeTab()
 	{
-		UpgradeController_BM shop = ShopTests.OpenShop(0).shop;
+		Scene scene = ShopTests.OpenShop(0);
+		UpgradeController_BM shop = scene.shop;
 		Assert.Equal(2, PlayerPrefs.GetInt("bikeVideo4"));
 		Assert.False(shop.buttons[0].interactable);
 		Assert.Equal("Available", shop.itemPriceTxt2.text);
 		Assert.Equal(0.3f, shop.powerimg.fillAmount);
 		Assert.False(shop.PrevBtn.activeSelf);
 		Assert.Equal(new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 }, UpgradeController_BM.itemsLocksStatus);
+		shop.chooseItem(3);
+		Assert.True(scene.model.bikes[2].activeSelf && scene.model.helmets[0].activeSelf);
 	}
 
 	[Theory]
@@ -70,7 +73,7 @@ public class ShopTests
 		scene.shop.UpgradePlaybtn();
 		Assert.Equal(50, StoreManager.GetCoins());
 		Assert.Equal(1, UpgradeController_BM.itemsLocksStatus[2]);
-		Assert.Equal("store item 1", scene.ads.asked);
+		Assert.Equal("store item 2", scene.ads.asked);
 		Assert.False(scene.shop.BuyAlert.activeSelf);
 	}
 
