@@ -28,7 +28,7 @@ public class BackNavController : MonoBehaviour
 			GameObject page = this.pages[this.pages.Count - 1];
 			this.pages.RemoveAt(this.pages.Count - 1);
 			page.SetActive(false);
-			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr.Replace("_" + page.name, string.Empty);
+			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr.Remove(BackNavController.pageNavigationStr.LastIndexOf("_" + page.name));
 		}
 	}
 

@@ -212,11 +212,11 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	public void UpdatePageStatus()
 	{
 		Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
-		// Adds the handler again on every open, so it is subscribed once per open.
+		// Removed before it is added, so the handler stays subscribed once however often the page opens.
+		BackNavController.backfunctionEvent -= new BackNavController.backFunction(this.checkBack);
 		BackNavController.backfunctionEvent += new BackNavController.backFunction(this.checkBack);
-		// Substring test, so a page whose name sits inside another page's name already in the list
-		// is not added.
-		if (!BackNavController.pageNavigationStr.Contains(string.Empty + base.name))
+		// Whole names only: each name in the list stands between underscores.
+		if (!(BackNavController.pageNavigationStr + "_").Contains("_" + base.name + "_"))
 		{
 			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + base.name;
 			BackNavController.Instance.Checklist(base.gameObject);

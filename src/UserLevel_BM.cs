@@ -10,9 +10,8 @@ public class UserLevel_BM : MonoBehaviour
 		this.levelNameString = voo.levelname;
 		this.Name.text = voo.uname;
 		this.totalPlays.text = "Plays   " + voo.played;
-		// Contains is a substring test, so a level name inside a longer played name also shows the
-		// tick.
-		if (PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(voo.levelname))
+		// The played names are each followed by a comma, so only the whole name shows the tick.
+		if (("," + PlayerPrefs.GetString("iplayedtheselevels", string.Empty)).Contains("," + voo.levelname + ","))
 		{
 			this.tick.SetActive(true);
 		}
