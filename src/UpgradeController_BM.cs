@@ -43,7 +43,7 @@ public class UpgradeController_BM : MonoBehaviour
 		this.getLocksStatus();
 		this.CheckPNBtnsStatus();
 		this.itemPriceTxt2.text = "Available";
-		this.setsepcificationskk();
+		this.setSpecifications();
 		this.buybtnkk.SetActive(false);
 	}
 
@@ -128,13 +128,7 @@ public class UpgradeController_BM : MonoBehaviour
 		{
 			UpgradePage_BikeMaster.instance.SetBikesRotation();
 		}
-		Debug.Log(string.Concat(new object[]
-		{
-			" choosen Itme ",
-			numb,
-			" currentSelection ",
-			this.currentSelection
-		}));
+		Debug.Log(" choosen Itme " + numb + " currentSelection " + this.currentSelection);
 		UpgradeController_BM.currentItemSelectedIndex = numb;
 		if (this.currentSelection == this.selections[0])
 		{
@@ -166,10 +160,10 @@ public class UpgradeController_BM : MonoBehaviour
 		this.typeButtons[numb - 1].interactable = false;
 		this.bikeUpgradeRef.UpdateBike();
 		Debug.Log(" clicked on item" + numb);
-		this.checkLokStatsAndShowPrices(numb);
+		this.checkLockStatusAndShowPrices(numb);
 	}
 
-	private void checkLokStatsAndShowPrices(int index)
+	private void checkLockStatusAndShowPrices(int index)
 	{
 		// Item 1 is always treated as owned and never shows a price, whatever the stored lock
 		// array says.
@@ -286,7 +280,7 @@ public class UpgradeController_BM : MonoBehaviour
 			UpgradeController_BM.itemsLocksStatus = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
 			UpgradeController_BM.itemsLocksStatus[UpgradeController_BM.currentItemSelectedIndex - 1] = 0;
 			PlayerPrefManager.setIntArrayVal(this.getCurrentCategoryKey(), UpgradeController_BM.itemsLocksStatus);
-			this.checkLokStatsAndShowPrices(UpgradeController_BM.currentItemSelectedIndex);
+			this.checkLockStatusAndShowPrices(UpgradeController_BM.currentItemSelectedIndex);
 			CoinsStatus.obj.updateCoins();
 		}
 		else if (AdManager.instance)
@@ -336,58 +330,58 @@ public class UpgradeController_BM : MonoBehaviour
 		return result;
 	}
 
-	private void UpdateSpecs(int numm, int type)
+	private void UpdateSpecs(int item, int type)
 	{
-		// values, values2 and values3 have 11 entries, so numm may range from 0 to 10; names1 has
-		// 10, so here numm must be at least 1.
-		this.specsArray[0].overrideSprite = this.specsSkins[this.values[numm]];
-		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[numm]];
-		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[numm]];
+		// values, values2 and values3 have 11 entries, so item may range from 0 to 10; names1 has
+		// 10, so here item must be at least 1.
+		this.specsArray[0].overrideSprite = this.specsSkins[this.values[item]];
+		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[item]];
+		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[item]];
 		if (type == 1)
 		{
-			this._NameTxt.text = this.names1[numm - 1];
+			this._NameTxt.text = this.names1[item - 1];
 			MonoBehaviour.print("NameTxt.text is changing 1");
 		}
 		else
 		{
-			this._NameTxt.text = this.names1[numm - 1];
+			this._NameTxt.text = this.names1[item - 1];
 			MonoBehaviour.print("NameTxt.text is changing 2");
 		}
 	}
 
 	private void AddPricesInfo()
 	{
-		int num = 0;
+		int category = 0;
 		// Each row is sized 10, so price lists longer than 10 would throw and shorter ones leave
 		// trailing prices at 0.
-		this.priceDetailsList[num].price = new int[10];
+		this.priceDetailsList[category].price = new int[10];
 		for (int i = 0; i < this.price1.Length; i++)
 		{
-			this.priceDetailsList[num].price[i] = this.price1[i];
+			this.priceDetailsList[category].price[i] = this.price1[i];
 		}
-		num++;
-		this.priceDetailsList[num].price = new int[10];
+		category++;
+		this.priceDetailsList[category].price = new int[10];
 		for (int j = 0; j < this.price2.Length; j++)
 		{
-			this.priceDetailsList[num].price[j] = this.price2[j];
+			this.priceDetailsList[category].price[j] = this.price2[j];
 		}
-		num++;
-		this.priceDetailsList[num].price = new int[10];
+		category++;
+		this.priceDetailsList[category].price = new int[10];
 		for (int k = 0; k < this.price3.Length; k++)
 		{
-			this.priceDetailsList[num].price[k] = this.price3[k];
+			this.priceDetailsList[category].price[k] = this.price3[k];
 		}
-		num++;
-		this.priceDetailsList[3].price = new int[10];
+		category++;
+		this.priceDetailsList[category].price = new int[10];
 		for (int l = 0; l < this.price4.Length; l++)
 		{
-			this.priceDetailsList[3].price[l] = this.price4[l];
+			this.priceDetailsList[category].price[l] = this.price4[l];
 		}
-		num++;
-		this.priceDetailsList[4].price = new int[10];
+		category++;
+		this.priceDetailsList[category].price = new int[10];
 		for (int m = 0; m < this.price5.Length; m++)
 		{
-			this.priceDetailsList[4].price[m] = this.price5[m];
+			this.priceDetailsList[category].price[m] = this.price5[m];
 		}
 	}
 
@@ -416,11 +410,10 @@ public class UpgradeController_BM : MonoBehaviour
 		this.CheckPNBtnsStatus();
 		yield return new WaitForSeconds(0.3f);
 		this.isReady = true;
-		this.setsepcificationskk();
-		yield break;
+		this.setSpecifications();
 	}
 
-	private void setsepcificationskk()
+	private void setSpecifications()
 	{
 		Debug.Log(this.currentItem + "===currentItem");
 		// Needs powerarr, controlarr and griparr to hold at least typeButtons.Length entries.
@@ -442,8 +435,7 @@ public class UpgradeController_BM : MonoBehaviour
 		this.CheckPNBtnsStatus();
 		yield return new WaitForSeconds(0.3f);
 		this.isReady = true;
-		this.setsepcificationskk();
-		yield break;
+		this.setSpecifications();
 	}
 
 	private void CheckPNBtnsStatus()
