@@ -51,8 +51,8 @@ public class LevelSObject : MonoBehaviour
 	int checkFocusedBtn ()
 	{
 		
-		int disGame = Mathf.RoundToInt (Vector3.Distance (transform.position, objToCheck.position));
-		Debug.Log (this.name + " : " + disGame);
-		return disGame;
+		int distance = Mathf.RoundToInt (Vector3.Distance (transform.position, objToCheck.position));
+		Debug.Log (this.name + " : " + distance);
+		return distance;
 	}
 }

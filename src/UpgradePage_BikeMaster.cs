@@ -84,17 +84,17 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
 	private void checkNow()
 	{
-		bool flag = true;
+		bool allUnlocked = true;
 		Debug.Log("lengtht--------------- " + UpgradeController_BM.itemsLocksStatus.Length);
 		for (int i = 0; i < UpgradeController_BM.itemsLocksStatus.Length; i++)
 		{
 			// Shows the unlock-all button while any item in the loaded lock array is still locked.
 			if (UpgradeController_BM.itemsLocksStatus[i] == 1)
 			{
-				flag = false;
+				allUnlocked = false;
 			}
 		}
-		if (flag)
+		if (allUnlocked)
 		{
 			this.UnlockAllBikesObj.SetActive(false);
 		}
@@ -213,8 +213,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	{
 		Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
 		// Removed before it is added, so the handler stays subscribed once however often the page opens.
-		BackNavController.backfunctionEvent -= new BackNavController.backFunction(this.checkBack);
-		BackNavController.backfunctionEvent += new BackNavController.backFunction(this.checkBack);
+		BackNavController.backfunctionEvent -= this.checkBack;
+		BackNavController.backfunctionEvent += this.checkBack;
 		// Whole names only: each name in the list stands between underscores.
 		if (!(BackNavController.pageNavigationStr + "_").Contains("_" + base.name + "_"))
 		{

@@ -4,14 +4,14 @@ using UnityEngine.UI;
 
 public class UserLevel_BM : MonoBehaviour
 {
-	public void TimeMsg(LVO voo)
+	public void TimeMsg(LVO level)
 	{
-		this.Code.text = string.Empty + voo.levelname;
-		this.levelNameString = voo.levelname;
-		this.Name.text = voo.uname;
-		this.totalPlays.text = "Plays   " + voo.played;
+		this.Code.text = string.Empty + level.levelname;
+		this.levelNameString = level.levelname;
+		this.Name.text = level.uname;
+		this.totalPlays.text = "Plays   " + level.played;
 		// The played names are each followed by a comma, so only the whole name shows the tick.
-		if (("," + PlayerPrefs.GetString("iplayedtheselevels", string.Empty)).Contains("," + voo.levelname + ","))
+		if (("," + PlayerPrefs.GetString("iplayedtheselevels", string.Empty)).Contains("," + level.levelname + ","))
 		{
 			this.tick.SetActive(true);
 		}

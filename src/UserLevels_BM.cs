@@ -19,54 +19,54 @@ public class UserLevels_BM : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Animates entries in from offsets: group 1 drops from val above, group 2 scales up 0.2 s
+	/// Animates entries in from offsets: group 1 drops from offset above, group 2 scales up 0.2 s
 	/// apart after 0.3 s, and group 3 rises from below 0.3 s apart.
 	/// </summary>
 	public void Open()
 	{
 		this.userLevelsPop.SetActive(true);
-		foreach (GameObject gameObject in this.objectsType1)
+		foreach (GameObject entry in this.objectsType1)
 		{
-			iTween.Stop(gameObject);
-			iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+			iTween.Stop(entry);
+			iTween.MoveFrom(entry, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject.transform.position.y + this.val,
+				entry.transform.position.y + this.offset,
 				"time",
 				1f,
 				"delay",
 				0f
 			}));
 		}
-		float num = 0.3f;
-		foreach (GameObject gameObject2 in this.objectsType2)
+		float delay = 0.3f;
+		foreach (GameObject entry in this.objectsType2)
 		{
-			iTween.Stop(gameObject2);
-			iTween.ScaleFrom(gameObject2, iTween.Hash(new object[]
+			iTween.Stop(entry);
+			iTween.ScaleFrom(entry, iTween.Hash(new object[]
 			{
 				"Scale",
 				Vector3.zero,
 				"time",
 				0.5f,
 				"delay",
-				num
+				delay
 			}));
-			num += 0.2f;
+			delay += 0.2f;
 		}
-		num = 0f;
-		foreach (GameObject gameObject3 in this.objectsType3)
+		delay = 0f;
+		foreach (GameObject entry in this.objectsType3)
 		{
-			iTween.Stop(gameObject3);
-			iTween.MoveFrom(gameObject3, iTween.Hash(new object[]
+			iTween.Stop(entry);
+			iTween.MoveFrom(entry, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject3.transform.position.y - this.val,
+				entry.transform.position.y - this.offset,
 				"time",
 				0.5f,
 				"delay",
-				num
+				delay
 			}));
-			num += 0.3f;
+			delay += 0.3f;
 		}
 		// Waits until entries have begun laying out before both scrollbars go back to the start.
 		base.Invoke("SetScrolValToStart", 0.5f);
@@ -124,5 +124,5 @@ public class UserLevels_BM : MonoBehaviour
 
 	public SlidercreatelvlControlHorizontal userCreatedLvlsScriptRef;
 
-	private float val = 1000f;
+	private float offset = 1000f;
 }
