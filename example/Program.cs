@@ -14,7 +14,7 @@ public static class Program
 		UpgradeController_BM shop = scene.shop;
 		UpgradePage_BikeMaster page = scene.page;
 
-		Program.Step("1. Upgrade shop: open the page, first start");
+		Program.Step("Upgrade shop: open the page, first start");
 		page.Open();
 		Engine.Run(1f);
 		Program.Shop(scene);
@@ -56,7 +56,7 @@ public static class Program
 		Program.Shop(scene);
 		Program.Show($"store asked: {scene.ads.asked}");
 
-		Program.Step("2. Upgrade page: refreshButtons, moveCamTo 2, the bike effect");
+		Program.Step("Upgrade page: refreshButtons, moveCamTo 2, the bike effect");
 		page.refreshButtons();
 		page.moveCamTo(2);
 		Program.Show($"bike effect {page.bikeUpgradeEffect.activeSelf}");
@@ -74,14 +74,14 @@ public static class Program
 		page.backClose();
 		Program.Page(scene);
 
-		Program.Step("3. Back key on the open upgrade page");
+		Program.Step("Back key on the open upgrade page");
 		scene.levelSelection.gameObject.SetActive(false);
 		page.Open();
 		Program.Page(scene);
 		Engine.Press(KeyCode.Escape);
 		Program.Page(scene);
 
-		Program.Step("5. Level buttons: the level selection shown, UpdateSprite, focus check");
+		Program.Step("Level buttons: the level selection shown, UpdateSprite, focus check");
 		BS_Menu.Obj.ShowLevels();
 		foreach (LevelSObject button in scene.levelButtons)
 		{
@@ -101,13 +101,13 @@ public static class Program
 		Program.Show($"collider {page.gameObject.GetComponent<Collider>().enabled}, levelToLoad {LevelsManager.levelToLoad}");
 		Program.Loading(scene, 10);
 
-		Program.Step("4. Loading screen: LoadTheLevel, then HandleActive");
+		Program.Step("Loading screen: LoadTheLevel, then HandleActive");
 		loading.LoadTheLevel("InGameNew");
 		Program.Loading(scene, 6);
 		scene.loader.HandleActive(true);
 		Program.Show($"text '{scene.loader.progressTxt.text}'");
 
-		Program.Step("6. User levels: Open, OpenMenu, Open, OpenWorldSelection");
+		Program.Step("User levels: Open, OpenMenu, Open, OpenWorldSelection");
 		scene.userLevels.Open();
 		Engine.Run(1f);
 		scene.userLevels.OpenMenu();
@@ -127,7 +127,7 @@ public static class Program
 		scene.userLevels.OpenDownloadedLevels();
 		Program.Levels(scene.downloaded.entries);
 
-		Program.Step("7. More games button");
+		Program.Step("More games button");
 		scene.moreGames.MoreGames();
 		Program.Show($"ad service asked: {scene.ads.asked}");
 	}
