@@ -277,7 +277,7 @@ public class UpgradeController_BM : MonoBehaviour
 			StoreManager.DeductCoins(this.priceDetailsList[this.currentCategoryIndex].price[UpgradeController_BM.currentItemSelectedIndex - 1]);
 			// The current category's saved locks are read again, the item is unlocked in them and
 			// they are stored back under the same key.
-			UpgradeController_BM.itemsLocksStatus = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
+			this.getLocksStatus();
 			UpgradeController_BM.itemsLocksStatus[UpgradeController_BM.currentItemSelectedIndex - 1] = 0;
 			PlayerPrefManager.setIntArrayVal(this.getCurrentCategoryKey(), UpgradeController_BM.itemsLocksStatus);
 			this.checkLockStatusAndShowPrices(UpgradeController_BM.currentItemSelectedIndex);
